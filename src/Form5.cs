@@ -103,7 +103,7 @@ namespace passg {
                         "B_new=sha512(B_old), ie. the first 64 "+
                         "bytes of B_old are sha512 hashed to form the first 64 bytes of the B_new "+
                         "and the next 64 bytes of the B_old are sha512 hashed to form the next 64 bytes of the B_new.\r\n\r\n";
-                    // Only the English text names C2 as the AES key. The Finnish counterpart at 51
+                    // Only the English text names C2 as the AES key. The Finnish counterpart above
                     // leaves the key out, so the two languages are not word-for-word equal.
                     txt+="Encryption algorithm AES with encrytion key C2 is used in counter mode to create list of 32 bit unsigned integer values.\r\n\r\n";
                     txt+="Let 'modval' be the number of words in the list used, the % operation is the modulo operation.\r\n";
